@@ -1,0 +1,143 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using Microsoft.Phone.Controls;
+using Microsoft.Phone.Shell;
+
+namespace Satellitecloudimage
+{
+    public partial class MainPage : PhoneApplicationPage
+    {
+        /// <summary>
+        /// Holds the 12-character yyyyMMddHHmm stamp put into the image address; transfor
+        /// overwrites every slot on each call.
+        /// </summary>
+        char[] realtime = new char[12];
+        /// <summary>
+        /// The requested image time starts nine hours behind the phone clock; now_Click resets it
+        /// to the same offset.
+        /// </summary>
+        DateTime time = DateTime.Now.AddHours(-9);
+        /// <summary>
+        /// Counts half-hour steps back from the starting time; Next is hidden whenever this is
+        /// zero, so it never goes below zero.
+        /// </summary>
+        int sign = 0;
+        // 构造函数
+        public MainPage()
+        {
+            InitializeComponent();
+        }
+
+        private void PhoneApplicationPage_Loaded(object sender, RoutedEventArgs e)
+        {
+            transfor();
+            // The page opens on the starting time, so there is no later step to offer.
+            next.Visibility = System.Windows.Visibility.Collapsed;
+            // Shows when the page was opened, not the time of the image.
+            phototime.Text = DateTime.Now.ToString();
+        }
+
+        private void transfor() 
+        {
+            String timemiddle = time.ToLongTimeString();
+            char[] timemiddlearray = new char[2];
+            // 设置开头字符
+            realtime[0] = time.Year.ToString()[0];
+            realtime[1] = time.Year.ToString()[1];
+            realtime[2] = time.Year.ToString()[2];
+            realtime[3] = time.Year.ToString()[3];
+            // Month, day, hour and minute are zero-padded to two digits so each field keeps its
+            // fixed slot in the stamp.
+            if (time.Month.ToString().Length == 1)
+            {
+                realtime[4] = '0';
+                realtime[5] = time.Month.ToString()[0];
+            }
+            else
+            {
+                realtime[4] = time.Month.ToString()[0];
+                realtime[5] = time.Month.ToString()[1];
+            }
+            if (time.Day.ToString().Length == 1) 
+            {
+                realtime[6] = '0';
+                realtime[7] = time.Day.ToString()[0];
+            }
+            else
+            {
+                realtime[6] = time.Day.ToString()[0];
+                realtime[7] = time.Day.ToString()[1];
+            }
+            if (time.Hour.ToString().Length == 1)
+            {
+                realtime[8] = '0';
+                realtime[9] = time.Hour.ToString()[0];
+            }
+            else
+            {
+                realtime[8] = time.Hour.ToString()[0];
+                realtime[9] = time.Hour.ToString()[1];
+            }
+            if (time.Minute.ToString().Length == 1)
+            {
+                realtime[10] = '0';
+                realtime[11] = time.Minute.ToString()[0];
+            }
+            else
+            {
+                realtime[10] = time.Minute.ToString()[0];
+                realtime[11] = time.Minute.ToString()[1];
+            }
+            timemiddlearray[0] = realtime[10];
+
+            string stemp = timemiddlearray[0].ToString();
+            // Minutes round down to the half hour using only the tens digit: 47 becomes "30", 29
+            // becomes "00".
+            if (Convert.ToInt32(stemp) >= 3) 
+            {
+                realtime[10] = '3';
+                realtime[11] = '0';
+            }
+            else 
+            {
+                realtime[10] = '0';
+                realtime[11] = '0';
+            }
+            string imaeget = new string(realtime);
+            // Assigning the address makes the WebBrowser load the image, so transfor must run
+            // after every change to time.
+            Uri url = new Uri("http://i.weather.com.cn/i/product/pic/l/sevp_nsmc_wxcl_asc_e99_achn_lno_py_"+imaeget+"00000.jpg");
+            cloudphoto.Source = url;
+        }
+
+        private void befor_Click(object sender, RoutedEventArgs e)
+        {
+            sign++;
+            if (sign > 0) 
+            {
+                next.Visibility = System.Windows.Visibility.Visible;
+            }
+            time = time.AddMinutes(-30);
+            transfor();
+        }
+        private void next_Click(object sender, RoutedEventArgs e)
+        {
+            sign--;
+            if (sign == 0) 
+            {
+                next.Visibility = System.Windows.Visibility.Collapsed;
+            }
+            time = time.AddMinutes(30);
+            transfor();
+        }
+
+        private void now_Click(object sender, RoutedEventArgs e)
+        {
+            sign = 0;
+            next.Visibility = System.Windows.Visibility.Collapsed;
+            time = DateTime.Now.AddHours(-9);
+            transfor();
+        }
+    }
+}
