@@ -40,8 +40,6 @@ namespace Satellitecloudimage
 
         private void transfor() 
         {
-            String timemiddle = time.ToLongTimeString();
-            char[] timemiddlearray = new char[2];
             // 设置开头字符
             realtime[0] = time.Year.ToString()[0];
             realtime[1] = time.Year.ToString()[1];
@@ -89,12 +87,9 @@ namespace Satellitecloudimage
                 realtime[10] = time.Minute.ToString()[0];
                 realtime[11] = time.Minute.ToString()[1];
             }
-            timemiddlearray[0] = realtime[10];
-
-            string stemp = timemiddlearray[0].ToString();
             // Minutes round down to the half hour using only the tens digit: 47 becomes "30", 29
             // becomes "00".
-            if (Convert.ToInt32(stemp) >= 3) 
+            if (Convert.ToInt32(realtime[10].ToString()) >= 3) 
             {
                 realtime[10] = '3';
                 realtime[11] = '0';
@@ -104,11 +99,9 @@ namespace Satellitecloudimage
                 realtime[10] = '0';
                 realtime[11] = '0';
             }
-            string imaeget = new string(realtime);
             // Assigning the address makes the WebBrowser load the image, so transfor must run
             // after every change to time.
-            Uri url = new Uri("http://i.weather.com.cn/i/product/pic/l/sevp_nsmc_wxcl_asc_e99_achn_lno_py_"+imaeget+"00000.jpg");
-            cloudphoto.Source = url;
+            cloudphoto.Source = new Uri("http://i.weather.com.cn/i/product/pic/l/sevp_nsmc_wxcl_asc_e99_achn_lno_py_"+new string(realtime)+"00000.jpg");
         }
 
         private void befor_Click(object sender, RoutedEventArgs e)
