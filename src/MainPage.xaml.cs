@@ -9,7 +9,7 @@ namespace Satellitecloudimage
     public partial class MainPage : PhoneApplicationPage
     {
         /// <summary>
-        /// Holds the 12-character yyyyMMddHHmm stamp put into the image address; transfor
+        /// Holds the 12-character yyyyMMddHHmm stamp put into the image address; ShowImage
         /// overwrites every slot on each call.
         /// </summary>
         char[] realtime = new char[12];
@@ -31,14 +31,14 @@ namespace Satellitecloudimage
 
         private void PhoneApplicationPage_Loaded(object sender, RoutedEventArgs e)
         {
-            transfor();
+            ShowImage();
             // The page opens on the starting time, so there is no later step to offer.
             next.Visibility = System.Windows.Visibility.Collapsed;
             // Shows when the page was opened, not the time of the image.
             phototime.Text = DateTime.Now.ToString();
         }
 
-        private void transfor() 
+        private void ShowImage() 
         {
             // 设置开头字符
             realtime[0] = time.Year.ToString()[0];
@@ -99,7 +99,7 @@ namespace Satellitecloudimage
                 realtime[10] = '0';
                 realtime[11] = '0';
             }
-            // Assigning the address makes the WebBrowser load the image, so transfor must run
+            // Assigning the address makes the WebBrowser load the image, so ShowImage must run
             // after every change to time.
             cloudphoto.Source = new Uri("http://i.weather.com.cn/i/product/pic/l/sevp_nsmc_wxcl_asc_e99_achn_lno_py_"+new string(realtime)+"00000.jpg");
         }
@@ -112,7 +112,7 @@ namespace Satellitecloudimage
                 next.Visibility = System.Windows.Visibility.Visible;
             }
             time = time.AddMinutes(-30);
-            transfor();
+            ShowImage();
         }
         private void next_Click(object sender, RoutedEventArgs e)
         {
@@ -122,7 +122,7 @@ namespace Satellitecloudimage
                 next.Visibility = System.Windows.Visibility.Collapsed;
             }
             time = time.AddMinutes(30);
-            transfor();
+            ShowImage();
         }
 
         private void now_Click(object sender, RoutedEventArgs e)
@@ -130,7 +130,7 @@ namespace Satellitecloudimage
             sign = 0;
             next.Visibility = System.Windows.Visibility.Collapsed;
             time = DateTime.Now.AddHours(-9);
-            transfor();
+            ShowImage();
         }
     }
 }
