@@ -12,7 +12,7 @@ namespace Satellitecloudimage
         /// Holds the 12-character yyyyMMddHHmm stamp put into the image address; ShowImage
         /// overwrites every slot on each call.
         /// </summary>
-        char[] realtime = new char[12];
+        char[] stamp = new char[12];
         /// <summary>
         /// The requested image time starts nine hours behind the phone clock; now_Click resets it
         /// to the same offset.
@@ -41,67 +41,67 @@ namespace Satellitecloudimage
         private void ShowImage() 
         {
             // 设置开头字符
-            realtime[0] = time.Year.ToString()[0];
-            realtime[1] = time.Year.ToString()[1];
-            realtime[2] = time.Year.ToString()[2];
-            realtime[3] = time.Year.ToString()[3];
+            stamp[0] = time.Year.ToString()[0];
+            stamp[1] = time.Year.ToString()[1];
+            stamp[2] = time.Year.ToString()[2];
+            stamp[3] = time.Year.ToString()[3];
             // Month, day, hour and minute are zero-padded to two digits so each field keeps its
             // fixed slot in the stamp.
             if (time.Month.ToString().Length == 1)
             {
-                realtime[4] = '0';
-                realtime[5] = time.Month.ToString()[0];
+                stamp[4] = '0';
+                stamp[5] = time.Month.ToString()[0];
             }
             else
             {
-                realtime[4] = time.Month.ToString()[0];
-                realtime[5] = time.Month.ToString()[1];
+                stamp[4] = time.Month.ToString()[0];
+                stamp[5] = time.Month.ToString()[1];
             }
             if (time.Day.ToString().Length == 1) 
             {
-                realtime[6] = '0';
-                realtime[7] = time.Day.ToString()[0];
+                stamp[6] = '0';
+                stamp[7] = time.Day.ToString()[0];
             }
             else
             {
-                realtime[6] = time.Day.ToString()[0];
-                realtime[7] = time.Day.ToString()[1];
+                stamp[6] = time.Day.ToString()[0];
+                stamp[7] = time.Day.ToString()[1];
             }
             if (time.Hour.ToString().Length == 1)
             {
-                realtime[8] = '0';
-                realtime[9] = time.Hour.ToString()[0];
+                stamp[8] = '0';
+                stamp[9] = time.Hour.ToString()[0];
             }
             else
             {
-                realtime[8] = time.Hour.ToString()[0];
-                realtime[9] = time.Hour.ToString()[1];
+                stamp[8] = time.Hour.ToString()[0];
+                stamp[9] = time.Hour.ToString()[1];
             }
             if (time.Minute.ToString().Length == 1)
             {
-                realtime[10] = '0';
-                realtime[11] = time.Minute.ToString()[0];
+                stamp[10] = '0';
+                stamp[11] = time.Minute.ToString()[0];
             }
             else
             {
-                realtime[10] = time.Minute.ToString()[0];
-                realtime[11] = time.Minute.ToString()[1];
+                stamp[10] = time.Minute.ToString()[0];
+                stamp[11] = time.Minute.ToString()[1];
             }
             // Minutes round down to the half hour using only the tens digit: 47 becomes "30", 29
             // becomes "00".
-            if (Convert.ToInt32(realtime[10].ToString()) >= 3) 
+            if (Convert.ToInt32(stamp[10].ToString()) >= 3) 
             {
-                realtime[10] = '3';
-                realtime[11] = '0';
+                stamp[10] = '3';
+                stamp[11] = '0';
             }
             else 
             {
-                realtime[10] = '0';
-                realtime[11] = '0';
+                stamp[10] = '0';
+                stamp[11] = '0';
             }
             // Assigning the address makes the WebBrowser load the image, so ShowImage must run
             // after every change to time.
-            cloudphoto.Source = new Uri("http://i.weather.com.cn/i/product/pic/l/sevp_nsmc_wxcl_asc_e99_achn_lno_py_"+new string(realtime)+"00000.jpg");
+            cloudphoto.Source = new Uri("http://i.weather.com.cn/i/product/pic/l/sevp_nsmc_wxcl_asc_e99_achn_lno_py_"+new string(stamp)+"00000.jpg");
         }
 
         private void befor_Click(object sender, RoutedEventArgs e)
