@@ -22,7 +22,7 @@ namespace Satellitecloudimage
         /// Counts half-hour steps back from the starting time; Next is hidden whenever this is
         /// zero, so it never goes below zero.
         /// </summary>
-        int sign = 0;
+        int stepsBack = 0;
         // 构造函数
         public MainPage()
         {
@@ -106,8 +106,8 @@ namespace Satellitecloudimage
 
         private void befor_Click(object sender, RoutedEventArgs e)
         {
-            sign++;
-            if (sign > 0) 
+            stepsBack++;
+            if (stepsBack > 0) 
             {
                 next.Visibility = System.Windows.Visibility.Visible;
             }
@@ -116,8 +116,8 @@ namespace Satellitecloudimage
         }
         private void next_Click(object sender, RoutedEventArgs e)
         {
-            sign--;
-            if (sign == 0) 
+            stepsBack--;
+            if (stepsBack == 0) 
             {
                 next.Visibility = System.Windows.Visibility.Collapsed;
             }
@@ -127,7 +127,7 @@ namespace Satellitecloudimage
 
         private void now_Click(object sender, RoutedEventArgs e)
         {
-            sign = 0;
+            stepsBack = 0;
             next.Visibility = System.Windows.Visibility.Collapsed;
             time = DateTime.Now.AddHours(-9);
             ShowImage();
